@@ -1,0 +1,213 @@
+using System.Diagnostics;
+
+namespace Obsalin;
+
+/// <summary>
+/// User options for the collector. The constructor fills every field, so a new instance already
+/// holds the defaults.
+/// </summary>
+public class AppSettings
+{
+	/// <summary>
+	/// Backing fields are hidden from the debugger so each value shows once, through its property.
+	/// </summary>
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private string phoneFormat;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private string filterPhoneInitial;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private string username;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private string password;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private bool isSaveOnlyHasPhone;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private int intervalListMin;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private int intervalListMax;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private int intervalNextPageMin;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private int intervalNextPageMax;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private int intervalDetailMin;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private int intervalDetailMax;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private string filterUrls;
+
+	public string PhoneFormat
+	{
+		get
+		{
+			return phoneFormat;
+		}
+		set
+		{
+			phoneFormat = value;
+		}
+	}
+
+	public string FilterPhoneInitial
+	{
+		get
+		{
+			return filterPhoneInitial;
+		}
+		set
+		{
+			filterPhoneInitial = value;
+		}
+	}
+
+	public string Username
+	{
+		get
+		{
+			return username;
+		}
+		set
+		{
+			username = value;
+		}
+	}
+
+	public string Password
+	{
+		get
+		{
+			return password;
+		}
+		set
+		{
+			password = value;
+		}
+	}
+
+	public bool IsSaveOnlyHasPhone
+	{
+		get
+		{
+			return isSaveOnlyHasPhone;
+		}
+		set
+		{
+			isSaveOnlyHasPhone = value;
+		}
+	}
+
+	public int IntervalListMin
+	{
+		get
+		{
+			return intervalListMin;
+		}
+		set
+		{
+			intervalListMin = value;
+		}
+	}
+
+	public int IntervalListMax
+	{
+		get
+		{
+			return intervalListMax;
+		}
+		set
+		{
+			intervalListMax = value;
+		}
+	}
+
+	public int IntervalNextPageMin
+	{
+		get
+		{
+			return intervalNextPageMin;
+		}
+		set
+		{
+			intervalNextPageMin = value;
+		}
+	}
+
+	public int IntervalNextPageMax
+	{
+		get
+		{
+			return intervalNextPageMax;
+		}
+		set
+		{
+			intervalNextPageMax = value;
+		}
+	}
+
+	public int IntervalDetailMin
+	{
+		get
+		{
+			return intervalDetailMin;
+		}
+		set
+		{
+			intervalDetailMin = value;
+		}
+	}
+
+	public int IntervalDetailMax
+	{
+		get
+		{
+			return intervalDetailMax;
+		}
+		set
+		{
+			intervalDetailMax = value;
+		}
+	}
+
+	public string FilterUrls
+	{
+		get
+		{
+			return filterUrls;
+		}
+		set
+		{
+			filterUrls = value;
+		}
+	}
+
+	public AppSettings()
+	{
+		PhoneFormat = Module1.SERT("⼭⼁⼝⼚⼏⽎⼼⼇⼍⼏⽎⽆⽅⽛⽞⽘⽇", 636366702);
+		FilterPhoneInitial = Module1.SERT("漏漂漎漂漁", 1410101049);
+		// Credentials start as empty strings rather than null.
+		Username = "";
+		Password = "";
+		IsSaveOnlyHasPhone = false;
+		// Each delay pair defaults to 1 and 5. No setter checks that Min stays at or below Max or
+		// that values are non-negative, so whoever sets them must keep each pair ordered.
+		IntervalListMin = 1;
+		IntervalListMax = 5;
+		IntervalNextPageMin = 1;
+		IntervalNextPageMax = 5;
+		IntervalDetailMin = 1;
+		IntervalDetailMax = 5;
+		// The URLs to skip are held in a single string rather than a collection.
+		FilterUrls = Module1.SERT("ᆂᆁᆍᇎᆎᆒᇍᆄᆁᆔᆁᇎᆎᆅᆔᆜᆃᆒᆉᆔᆅᆏᇎᆃᆏᆍᆜᆄᆏᆕᆂᆌᆅᆃᆌᆉᆃᆋᇎᆎᆅᆔᆜᆆᆁᆃᆅᆂᆏᆏᆋᇎᆎᆅᆔᆜᆆᆃᆇᇍᆁᆐᆉᇎᆅᆘᆐᆏᆎᆅᆁᇎᆃᆏᆍᆜᆇᆏᆏᆇᆌᆅᇍᆁᆎᆁᆌᆙᆔᆉᆃᆓᇎᆃᆏᆍᆜᆇᆏᆏᆇᆌᆅᆁᆄᆓᆅᆒᆖᆉᆃᆅᆓᇎᆃᆏᆍᆜᆇᆏᆏᆇᆌᆅᆓᆙᆎᆄᆉᆃᆁᆔᆉᆏᆎᇎᆃᆏᆍᆜᆇᆏᆏᆇᆌᆅᆕᆓᆅᆒᆃᆏᆎᆔᆅᆎᆔᇎᆃᆏᆍᆜᆇᆓᆔᆁᆔᆉᆃᇎᆃᆏᆍᆜᆍᆇᆉᆄᇎᆃᆏᆍᆜᆔᆉᆋᆔᆏᆋᇎᆃᆏᆍᆜᆔᆒᆁᆃᆋᆉᆎᆇᇎᆩᆎᆄᆏᆎᆅᆔᆗᆏᆒᆋᇍᆓᆔᇎᆃᆏᆍᆜᆗᆚᆒᆋᆔᇎᆃᆏᆍ", 415896032);
+	}
+}
