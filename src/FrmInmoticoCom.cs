@@ -13,21 +13,26 @@ namespace Obsalin
             BtnContinue.Visible = false;
             if (Session.LastProcess == "LINK")
             {
-                Category.Enabled = false;
-                LimitResults.Enabled = false;
-                SaveToList.Enabled = false;
-                BtnOtherOptions.Enabled = false;
-                BtnActions.Enabled = false;
-                Progres.Visible = true;
-                BtnExportToExcel.Visible = false;
-                Session.IsProcessing = true;
-                Session.IsStopScroll = true;
-                BtnProses.Text = BaseConfig<TranslationText>.Current.Stop;
-                BtnProses.Enabled = true;
-                timerSaveSetting.Enabled = true;
-                timerSaveToDb.Enabled = true;
+                ShowProcessingState();
                 GetDetail();
             }
+        }
+
+        private void ShowProcessingState()
+        {
+            Category.Enabled = false;
+            LimitResults.Enabled = false;
+            SaveToList.Enabled = false;
+            BtnOtherOptions.Enabled = false;
+            BtnActions.Enabled = false;
+            Progres.Visible = true;
+            BtnExportToExcel.Visible = false;
+            Session.IsProcessing = true;
+            Session.IsStopScroll = true;
+            BtnProses.Text = BaseConfig<TranslationText>.Current.Stop;
+            BtnProses.Enabled = true;
+            timerSaveSetting.Enabled = true;
+            timerSaveToDb.Enabled = true;
         }
 
         private void HideWaitingIndicator()
