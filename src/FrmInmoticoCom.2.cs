@@ -77,7 +77,7 @@ namespace Obsalin
                     if (profil == null)
                     {
                         AddLog("", "贔贳贻贲", true);
-                        return;
+                        continue;
                     }
 
                     await profil.EvaluateFunctionAsync("");

@@ -33,6 +33,7 @@ namespace Obsalin
 					{
 						AddLog(Module1.SERT("", 586412014), Module1.SERT("ⓗ⓰⓸⓱", 92021918), true);
 						StopScrape();
+						break;
 					}
 					step = 3;
 					if (IsDevelopment)
@@ -49,6 +50,7 @@ namespace Obsalin
 					{
 						AddLog(Module1.SERT("", 857104203), Module1.SERT("훹훞훖훟", 1514329776), true);
 						StopScrape();
+						break;
 					}
 					step = 4;
 					foreach (var church in inits)
@@ -123,7 +125,7 @@ namespace Obsalin
 					}
 					step = 12;
 					var next = await pages.Last().XPathAsync(nextXpath);
-					if (next == null)
+					if (next.Length == 0)
 					{
 						AddLog(BaseConfig<TranslationText>.Current.LimitResults, Module1.SERT("", 2097026700), true);
 						break;

@@ -89,7 +89,6 @@ namespace Obsalin
             this.IsSaveOnlyHasPhone.Location = new Point(30, 135);
             this.IsSaveOnlyHasPhone.Name = "IsSaveOnlyHasPhone";
             this.IsSaveOnlyHasPhone.AutoSize = true;
-            this.IsSaveOnlyHasPhone.CheckedChanged += new System.EventHandler(this.IsSaveOnlyHasPhone_CheckedChanged);
             //
             // LblPhoneFormat
             //

@@ -32,7 +32,6 @@ namespace Obsalin
 
         private void PhoneFormat_SelectedIndexChanged(object sender, EventArgs e)
         {
-            Session.Cfg.PhoneFormat = PhoneFormat.Text;
             if (SdhInit) SetFilterPhoneInitial();
         }
 
@@ -47,11 +46,6 @@ namespace Obsalin
         {
             AppSettings cfg = new AppSettings();
             SetCfg(cfg);
-        }
-
-        private void IsSaveOnlyHasPhone_CheckedChanged(object sender, EventArgs e)
-        {
-            Session.Cfg.IsSaveOnlyHasPhone = IsSaveOnlyHasPhone.Checked;
         }
 
         private void btnOK_Click(object sender, EventArgs e)
@@ -204,8 +198,6 @@ namespace Obsalin
             try
             {
                 FilterPhoneInitial.Text = FilterPhoneInitial.Text.Replace(Module1.SERT("誕", 1890421426), "");
-
-                Session.Cfg.FilterPhoneInitial = FilterPhoneInitial.Text;
 
                 if (string.IsNullOrEmpty(PhoneFormat.Text) == false &&
                     string.IsNullOrEmpty(FilterPhoneInitial.Text) == false)

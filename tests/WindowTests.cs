@@ -182,13 +182,14 @@ namespace Obsalin.Tests
                 {
                     window.Show();
                     var start = Ui.Find<Button>(window, "BtnProses");
-                    Assert.Equal("Stop", start.Text);
                     Assert.Equal(2, Ui.Find<ProgressBar>(window, "Progres").Maximum);
-                    Assert.Equal(session.Targets[0].Url, window.Browser.WebView.CoreWebView2.Source);
-                    await Ui.WaitFor(() => window.Session.Logs.Count == 2);
-                    start.PerformClick();
+                    // Neither page has the profile: each is logged and passed, and the run ends by itself.
+                    await Ui.WaitFor(() => window.Session.IsProcessing == false);
                     Assert.Equal("Start", start.Text);
-                    Assert.Equal(2, Saved(sessionFile).Targets.Count);
+                    Assert.Equal(session.Targets[1].Url, window.Browser.WebView.CoreWebView2.Source);
+                    var saved = Saved(sessionFile);
+                    Assert.Equal("", saved.LastProcess);
+                    Assert.Equal(2, saved.Targets.Count);
                 }
             });
         }
