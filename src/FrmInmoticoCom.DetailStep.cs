@@ -14,7 +14,7 @@ namespace Obsalin
 {
     public partial class FrmInmoticoCom : FrmWithCallBack
     {
-        private async void TimerScrape_Tick()
+        private async void ScrapeDetails()
         {
             int step = 0;
             Session.LastProcess = "";
@@ -30,8 +30,8 @@ namespace Obsalin
                 Invoke(new Action(progress.ShowTotal));
                 step = 2;
 
-                var list = Session.Targets.ToList();
-                foreach (var y in list)
+                var targets = Session.Targets.ToList();
+                foreach (var target in targets)
                 {
                     var context = new LeadContext();
                     context.Progress = progress;
@@ -40,8 +40,8 @@ namespace Obsalin
                         return;
 
                     step = 3;
-                    context.Dt = y.Adapt<Lead>();
-                    var lead = context.Dt;
+                    context.Lead = target.Adapt<Lead>();
+                    var lead = context.Lead;
                     i++;
                     lastUrl = lead.Url;
 
@@ -73,14 +73,14 @@ namespace Obsalin
                         varScript = "ᠲᠴᠶᠳ᠍ᠮᠰᠯ᠋ᠯᠦᠠᠢ᠌᠎ᠢᠤᠬᠱᠨᠡᠢᠨᠴᠦᡇᡳᡲ᠌᠎ᡳᠦᡷᠠᡴᡊᡰᡭ᠌᠋᠌᠌᠌᠌᠌᠌᠍᠍᠍᠎᠏ᡊᡶᡩ᠌᠌᠎᠎᠍᠏ᡒᡲᡣ᠋᠌᠌᠌᠌᠌᠌᠍᠍᠍᠎᠏ᡬᡩᡬ";
                     }
 
-                    var profil = await Driver.WaitElementSafe(varScript, true, 30000);
-                    if (profil == null)
+                    var profile = await Driver.WaitElementSafe(varScript, true, 30000);
+                    if (profile == null)
                     {
                         AddLog("", "贔贳贻贲", true);
                         continue;
                     }
 
-                    await profil.EvaluateFunctionAsync("");
+                    await profile.EvaluateFunctionAsync("");
                     step = 7;
 
                     if (IsDevelopment)
@@ -94,11 +94,10 @@ namespace Obsalin
                         varScript = "ᡞᡟᡟ᠒ᠫ᠓\u181F\u181E᠄᠑᠙\u181E᠃ᡘ᠄᠕᠈᠄ᡘᡙᡜᡗᠵ\u181D᠀᠂᠕᠃᠑ᡊᡐᡗᡙᠭᡟᡞᡞ";
                     }
 
-                    var names = await profil.XPathAsync(varScript);
+                    var names = await profile.XPathAsync(varScript);
                     if (names.Length > 0)
                     {
-                        var Name = await names[0].EvaluateFunctionAsync<string>("", names[0]);
-                        lead.Name = Name;
+                        lead.Name = await names[0].EvaluateFunctionAsync<string>("", names[0]);
                         lead.Name = lead.Name.Split("", StringSplitOptions.None).Last();
                     }
 
@@ -113,11 +112,10 @@ namespace Obsalin
                         varScript = "䴥䴮䴯䴲䴷䴷䴍䴔䴫䴫䴗䴬䴗䴸䴤䴗䴕䴒䴟䴏䴸䴮䴩䴤䴥䴣䴎䴊䴟䴏䴗䴥䴦䴦";
                     }
 
-                    var usernames = await profil.XPathAsync(varScript);
+                    var usernames = await profile.XPathAsync(varScript);
                     if (usernames.Length > 0)
                     {
-                        var Username = await usernames[0].EvaluateFunctionAsync<string>("", usernames[0]);
-                        lead.Username = Username;
+                        lead.Username = await usernames[0].EvaluateFunctionAsync<string>("", usernames[0]);
                         lead.Username = lead.Username.Split("", StringSplitOptions.None).Last();
                         if (lead.Name.IsNullOrEmpty())
                         {
@@ -137,7 +135,7 @@ namespace Obsalin
                         varScript = "";
                     }
 
-                    var ids = await profil.XPathAsync(varScript);
+                    var ids = await profile.XPathAsync(varScript);
                     if (ids.Length > 0)
                     {
                         id = await ids.First().EvaluateFunctionAsync<string>("", ids.First());
@@ -179,12 +177,12 @@ namespace Obsalin
                             varScript = "◌░▛◊▀◌▉░◊░▉▊▉◌▞◊▂░▉▊◌░▊◊▓▒◌▊◊▓▔◌▖▙◊▚▐◌▖▙░▙▋◊▙▌▋▙◌░▘▊▙◌░▙▘◊▚▊◌▃▙▋◊▄▌◌░";
                         }
 
-                        var element = await Driver.FindElementSafe(varScript, true);
-                        if (element != null)
+                        var addressElement = await Driver.FindElementSafe(varScript, true);
+                        if (addressElement != null)
                         {
-                            var Address = await element.EvaluateFunctionAsync<string>("뭟뭖뭕뭌", element);
-                            lead.Address = Address;
-                            lead.City = Address.Split("镻", StringSplitOptions.None).Last();
+                            var address = await addressElement.EvaluateFunctionAsync<string>("뭟뭖뭕뭌", addressElement);
+                            lead.Address = address;
+                            lead.City = address.Split("镻", StringSplitOptions.None).Last();
                             lead.Country = "ثیَɍɍɖɖɌɌʂɌɌɋɒʂɌʈďɔɌɌɅɍɌɅʅɇʉɖɘɚɍʈʅɌʔɌɌʂɌʒďʈʉɍɘɘɌʂʏďʂɍʉʂɌɔɆɌɌʉɍɋɌɅɍʉʅɌɍɍɌʅ";
                         }
 
@@ -201,11 +199,10 @@ namespace Obsalin
                             varScript = "â¸¹â¸¢â¸£âμâ¼âꛗꛑꛜꛁꛎꛌꛜꛏꛁꛘꛁꛌ᠋⸹ⷩ⷟ⷮⷲⷪ⷟ⷣⷧⷥⷮⷦⷜⷻⷆ᠏ⷻⷽⷪ⸹ⷊⷋ⸹ⷅⷜⷛⷥⷮⷮⷜ⸹ⷨ⸹ⷳⷙⷋⷘ⸹ⷓⷑⷥⷻ᠋᠏᠏ⷆⷐⷛⷝ᠋ⷜⷱⷻ᠌ⷄⷜⷡⷣⷤⷻⷝⷻⷰⷄⷪⷊⷹⷋⷘⷩⷴⷜⷤⷡ⸹ⷞⷨ⸹᠏ⷯ";
                         }
 
-                        var element2 = await profil.XPathAsync(varScript);
-                        if (element2.Length > 0)
+                        var phones = await profile.XPathAsync(varScript);
+                        if (phones.Length > 0)
                         {
-                            var Phone = await element2[0].EvaluateFunctionAsync<string>("ⁱ⁳⁷⁰ⁱₗⁱ⁳ⁱ⁺⁻ⁱⁿⁱ⁲⁺ⁱⁱⁱ⁳ⁱ⁰ⁱⁿⁱₜⁱ⁺⁻ⁱ⁳ⁱₜⁱⁱⁱ⁳ⁱₛⁱₒⁱₔ⁲ⁱₗⁱⁱⁱ⁳⁲ₜⁱ⁻ⁱⁿ⁲ⁱⁿⁱⁿⁱⁿⁱⁿ⁲ₜⁱⁱⁱⁱ⁳ⁱ⁺ⁱⁿⁱๅⁿⁿ⁲⁻ⁱₜⁱ⁰ⁱⁿ⁲ๅⁿ-ຼⁿሃຼ๋ຼ็ⁿຼ็ຼⁿ", element2[0]);
-                            lead.Phone = Phone;
+                            lead.Phone = await phones[0].EvaluateFunctionAsync<string>("ⁱ⁳⁷⁰ⁱₗⁱ⁳ⁱ⁺⁻ⁱⁿⁱ⁲⁺ⁱⁱⁱ⁳ⁱ⁰ⁱⁿⁱₜⁱ⁺⁻ⁱ⁳ⁱₜⁱⁱⁱ⁳ⁱₛⁱₒⁱₔ⁲ⁱₗⁱⁱⁱ⁳⁲ₜⁱ⁻ⁱⁿ⁲ⁱⁿⁱⁿⁱⁿⁱⁿ⁲ₜⁱⁱⁱⁱ⁳ⁱ⁺ⁱⁿⁱๅⁿⁿ⁲⁻ⁱₜⁱ⁰ⁱⁿ⁲ๅⁿ-ຼⁿሃຼ๋ຼ็ⁿຼ็ຼⁿ", phones[0]);
                             lead.Phone = lead.Phone.Split("硅", StringSplitOptions.None).First();
                             if (string.IsNullOrEmpty(lead.Phone) == false)
                             {
@@ -232,11 +229,10 @@ namespace Obsalin
                             varScript = "뒟뒞뒞듓듪듒듞듟듅듐듘듟듂뒙듅듔듉듅뒙뒘뒝뒖듥듔득둘듗듞듟듞뒋뒑뒖뒘듬뒞뒟뒟";
                         }
 
-                        var element3 = await profil.XPathAsync(varScript);
-                        if (element3.Length > 0)
+                        var phones2 = await profile.XPathAsync(varScript);
+                        if (phones2.Length > 0)
                         {
-                            var Phone2 = await element3[0].EvaluateFunctionAsync<string>("దౣ౾౽ౣద౭పభభదఱగద\u0C3Bష", element3[0]);
-                            lead.Phone2 = Phone2;
+                            lead.Phone2 = await phones2[0].EvaluateFunctionAsync<string>("దౣ౾౽ౣద౭పభభదఱగద\u0C3Bష", phones2[0]);
 
                             if (string.IsNullOrEmpty(lead.Phone2) == false)
                             {
@@ -273,11 +269,10 @@ namespace Obsalin
                             varScript = "ḉḒḚḥḓḖḖḏḓḏḚḓḖḔḖḔḖḈḒḋḈḚḓḔḖḑḚḈḈḋḓḙḓḐḚḑḖḚḖḙḙḙḙᴻᴺᴼᴽᴾᴻᴽᴿᴽᴾᴿᴺᴼᴵᴶᴿᴸᴷᴿᴷᴹᴷᴾᴺᴭᴬᴯᴬᴱᴬᴾᴰᴬᴲᴺᴱᴸᴺᴳᴾᴺᴿᴳᴷᴺᴻᴰᴺᴿᴴᴷᴺᴼᴷᴺᴾᴿᴹᴾᴿᴻᴾᴷᴾᴻᴹ";
                         }
 
-                        var element4 = await Driver.FindElementSafe(varScript, true);
-                        if (element4 != null)
+                        var websiteElement = await Driver.FindElementSafe(varScript, true);
+                        if (websiteElement != null)
                         {
-                            var website = await element4.EvaluateFunctionAsync<string>("ⴱⴰⵍⵍⴰⵢⵉⴳⴰⴱⴰⵔⴰ⵿⵿ⴰⵍⵍⴰⵜⵔⴰⵢ", element4);
-                            lead.Website = website;
+                            lead.Website = await websiteElement.EvaluateFunctionAsync<string>("ⴱⴰⵍⵍⴰⵢⵉⴳⴰⴱⴰⵔⴰ⵿⵿ⴰⵍⵍⴰⵜⵔⴰⵢ", websiteElement);
                             lead.Website = lead.Website.Split("", StringSplitOptions.None).Last();
                         }
 
@@ -366,10 +361,10 @@ namespace Obsalin
                     }
 
                     step = 19;
-                    var timerWaiting = new RandomGenerator().RandomNumber(Session.Cfg.IntervalDetailMin, Session.Cfg.IntervalDetailMax);
-                    ShowWaiting(timerWaiting);
+                    var seconds = new RandomGenerator().RandomNumber(Session.Cfg.IntervalDetailMin, Session.Cfg.IntervalDetailMax);
+                    ShowWaiting(seconds);
 
-                    await Task.Delay(timerWaiting * 1000);
+                    await Task.Delay(seconds * 1000);
                 }
 
                 step = 20;

@@ -69,7 +69,7 @@ namespace Obsalin
         {
             Session.LastProcess = "LINK";
             SaveSession(false);
-            TimerScrape_Tick();
+            ScrapeDetails();
         }
 
         private void StopScrape()
@@ -136,13 +136,13 @@ namespace Obsalin
         internal class LeadContext
         {
             public ScrapeProgress Progress;
-            public Lead Dt;
+            public Lead Lead;
 
-            public bool IsSameId(Lead x) => x.ExtId == Dt.ExtId;
+            public bool IsSameId(Lead x) => x.ExtId == Lead.ExtId;
 
             public bool IsSameLead(Lead x) => IsSameId(x);
 
-            public bool IsSameTarget(LeadTarget x) => x.Url == Dt.Url;
+            public bool IsSameTarget(LeadTarget x) => x.Url == Lead.Url;
 
             public bool IsDuplicateTarget(LeadTarget x) => IsSameTarget(x);
 
@@ -167,7 +167,7 @@ namespace Obsalin
             public void ShowResult()
             {
                 var grid = Context.Progress.Form.GridResult;
-                var lead = Context.Dt;
+                var lead = Context.Lead;
                 foreach (var column in new[] { ("Name", tabRes.Name), ("Phone", tabRes.Phone), ("City", tabRes.City), ("Address", tabRes.Address), ("Website", tabRes.Website) })
                 {
                     if (grid.Columns.Contains(column.Item1) == false) grid.Columns[grid.Columns.Add(column.Item1, column.Item1)].Width = column.Item2;

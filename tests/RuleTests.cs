@@ -38,7 +38,7 @@ namespace Obsalin.Tests
         [Fact]
         public void DuplicatesAreFoundByIdAndTargetsByUrl()
         {
-            var context = new FrmInmoticoCom.LeadContext { Dt = new Lead { ExtId = "7", Url = "https://a/7" } };
+            var context = new FrmInmoticoCom.LeadContext { Lead = new Lead { ExtId = "7", Url = "https://a/7" } };
             Assert.True(context.IsSameId(new Lead { ExtId = "7" }));
             Assert.False(context.IsSameLead(new Lead { ExtId = "8" }));
             Assert.True(context.IsDoneTarget(new LeadTarget("x", "n", "https://a/7", "T", "")));
