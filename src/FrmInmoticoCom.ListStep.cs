@@ -28,8 +28,8 @@ namespace Obsalin
 					{
 						xPath = Module1.SERT("ᄬᄬᅧᅪᅵᅘᅃᅪᅧᄾᄤᅱᅦᅰᅶᅯᅷᅢᅧᅬᅰᅑᅪᅤᅫᅷᄤᅞ", 616894723);
 					}
-					var churches = await Driver.WaitForXPathAsync(xPath, default);
-					if (churches == null)
+					var container = await Driver.WaitForXPathAsync(xPath, default);
+					if (container == null)
 					{
 						AddLog(Module1.SERT("", 586412014), Module1.SERT("ⓗ⓰⓸⓱", 92021918), true);
 						StopScrape();
@@ -40,26 +40,26 @@ namespace Obsalin
 					{
 						App.IsiListKode(ToolId, 201, Module1.SERT("ᓥᓇᓖᓮᓋᓑᓖᓽᓮᓋᓑᓖᓫᓖᓇᓏ", 156964002), Module1.SERT("", 1225969157));
 					}
-					var initXpath = App.ProsesCode(ToolId, "");
-					if (initXpath.IsNullOrEmpty())
+					var itemXpath = App.ProsesCode(ToolId, "");
+					if (itemXpath.IsNullOrEmpty())
 					{
-						initXpath = Module1.SERT("", 952038398);
+						itemXpath = Module1.SERT("", 952038398);
 					}
-					var inits = await churches.XPathAsync(initXpath);
-					if (inits.Length == 0)
+					var items = await container.XPathAsync(itemXpath);
+					if (items.Length == 0)
 					{
 						AddLog(Module1.SERT("", 857104203), Module1.SERT("훹훞훖훟", 1514329776), true);
 						StopScrape();
 						break;
 					}
 					step = 4;
-					foreach (var church in inits)
+					foreach (var item in items)
 					{
-						if (!(Session.Targets.Count < Session.TargetLimit))
+						if (Session.Targets.Count >= Session.TargetLimit)
 						{
 							continue;
 						}
-						await church.EvaluateFunctionAsync(Module1.SERT("", 1513808019));
+						await item.EvaluateFunctionAsync(Module1.SERT("", 1513808019));
 						step = 5;
 						if (IsDevelopment)
 						{
@@ -70,11 +70,11 @@ namespace Obsalin
 						{
 							titleXpath = Module1.SERT("෨෩෩ථ෴෩෩ට", 2107575750);
 						}
-						var temps = await church.XPathAsync(titleXpath);
-						if (temps.Length > 0)
+						var titles = await item.XPathAsync(titleXpath);
+						if (titles.Length > 0)
 						{
-							data.Name = await temps[0].EvaluateFunctionAsync<string>(Module1.SERT("", 1677014294), temps[0]);
-							data.Url = await temps[0].EvaluateFunctionAsync<string>(Module1.SERT("", 1665726712), temps[0]);
+							data.Name = await titles[0].EvaluateFunctionAsync<string>(Module1.SERT("", 1677014294), titles[0]);
+							data.Url = await titles[0].EvaluateFunctionAsync<string>(Module1.SERT("", 1665726712), titles[0]);
 						}
 						step = 7;
 						if (!string.IsNullOrEmpty(data.Url))
@@ -91,26 +91,26 @@ namespace Obsalin
 					step = 9;
 					if (Session.IsDebug)
 					{
-						AddLog(string.Format(Module1.SERT("ŶŇŁŃĆŝĖśĆċĆŝėśĆŃŊŃŋŃňŒŕĆċĆŷœŃœŃĆŝĔśĆłŇŒŇ", 1976369446), Session.Page, inits.Length, Session.Targets.Count), Module1.SERT("둹둞둖둟", 1058649136), true);
+						AddLog(string.Format(Module1.SERT("ŶŇŁŃĆŝĖśĆċĆŝėśĆŃŊŃŋŃňŒŕĆċĆŷœŃœŃĆŝĔśĆłŇŒŇ", 1976369446), Session.Page, items.Length, Session.Targets.Count), Module1.SERT("둹둞둖둟", 1058649136), true);
 					}
 					step = 10;
 					if (IsDevelopment)
 					{
 						App.IsiListKode(ToolId, 201, Module1.SERT("", 1845917548), Module1.SERT("ልልቆቋቔቹቢቋቆሟህቒቃቅቋቌቃቁቋቍቌህቿ", 1801064994));
 					}
-					var nextxpath = App.ProsesCode(ToolId, Module1.SERT("", 596752471));
-					if (nextxpath.IsNullOrEmpty())
+					var pagerXpath = App.ProsesCode(ToolId, Module1.SERT("", 596752471));
+					if (pagerXpath.IsNullOrEmpty())
 					{
-						nextxpath = Module1.SERT("", 887324063);
+						pagerXpath = Module1.SERT("", 887324063);
 					}
-					var pages = await WebView2Helper.FindElementsSafe(Driver, nextxpath, true);
-					if (pages.Length == 0)
+					var pagers = await WebView2Helper.FindElementsSafe(Driver, pagerXpath, true);
+					if (pagers.Length == 0)
 					{
 						AddLog(BaseConfig<TranslationText>.Current.LimitResults, Module1.SERT("", 87482304), true);
 						break;
 					}
 					step = 11;
-					if (!(Session.Targets.Count < Session.TargetLimit))
+					if (Session.Targets.Count >= Session.TargetLimit)
 					{
 						break;
 					}
@@ -118,20 +118,20 @@ namespace Obsalin
 					{
 						App.IsiListKode(ToolId, 201, Module1.SERT("", 1307597583), Module1.SERT("", 1205366647));
 					}
-					var nextXpath = App.ProsesCode(ToolId, Module1.SERT("", 1614460601));
-					if (nextXpath.IsNullOrEmpty())
+					var currentPageXpath = App.ProsesCode(ToolId, Module1.SERT("", 1614460601));
+					if (currentPageXpath.IsNullOrEmpty())
 					{
-						nextXpath = Module1.SERT("", 1661823746);
+						currentPageXpath = Module1.SERT("", 1661823746);
 					}
 					step = 12;
-					var next = await pages.Last().XPathAsync(nextXpath);
-					if (next.Length == 0)
+					var currentPage = await pagers.Last().XPathAsync(currentPageXpath);
+					if (currentPage.Length == 0)
 					{
 						AddLog(BaseConfig<TranslationText>.Current.LimitResults, Module1.SERT("", 2097026700), true);
 						break;
 					}
 					step = 13;
-					var pageNumber = await next[0].EvaluateFunctionAsync<string>(Module1.SERT("", 1377495049), next[0]);
+					var pageNumber = await currentPage[0].EvaluateFunctionAsync<string>(Module1.SERT("", 1377495049), currentPage[0]);
 					step = 14;
 					var nextPage = int.Parse(pageNumber) + 1;
 					pageNumber = nextPage.ToString();
@@ -149,7 +149,7 @@ namespace Obsalin
 					{
 						nextPageXpath = nextPageXpath.Replace(Module1.SERT("", 714169718), pageNumber);
 					}
-					var nextPageElms = await pages.Last().XPathAsync(nextPageXpath ?? "");
+					var nextPageElms = await pagers.Last().XPathAsync(nextPageXpath);
 					if (nextPageElms.Length > 0)
 					{
 						step = 16;
