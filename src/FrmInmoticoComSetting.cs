@@ -1,16 +1,7 @@
-using Microsoft.Web.WebView2.WinForms;
-using Mapster;
-using Microsoft.Web.WebView2.Core;
-using Newtonsoft.Json;
 using Sunny.UI;
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
-using System.Linq;
 using System.Windows.Forms;
-using AngleSharp;
-using static Extensions;
-using static Obsalin.Todos;
 
 namespace Obsalin
 {
