@@ -8,7 +8,7 @@ namespace Obsalin
     /// Encrypts saved secrets with RSA. The key pair lives in a named key container of the user's
     /// key store, so what one run encrypts the next run can decrypt.
     /// </summary>
-    public static class Todos
+    public static class Encryption
     {
         /// <summary>The key container of the program's own key, used when no key is named.</summary>
         private const string KeyContainer = "Obsalin";
